@@ -1,0 +1,115 @@
+using UnityEngine;
+
+public class PlayGeo : Play {
+   
+   /// <summary>
+   /// Shape indices 0..9 pick sprite names from this array, so the order matters.
+   /// </summary>
+   private string[] Geomertry={"BinhHanh", "LucGiac", "NguGiac", "TamGiacDeu", "TamGiacVuong", "TamGiacVuong1", "Thang", "Thoi", "Tron","Vuong"};
+   
+   public UISprite Geo1;
+   public UISprite Geo2;
+   public UISprite Result1;
+   public UISprite Result2;
+   
+   public override void RandomMath() {
+      int geo1 = Random.Range(0,1000) % 10;
+      int geo2 = Random.Range(0,1000) % 10 ;
+      // Forces the two top shapes to differ.
+      geo2 = Check2Geo(geo1,geo2);
+      
+      int result1 ,result2;
+
+      // Roughly half the pairs are true.
+      if(Random.Range(0,2000)%2 == 1) {
+         // true
+         result1 = geo1;
+         result2 = geo2;
+         _isTrue = true;
+      } else {
+         // false
+         if(Random.Range(0,9) < 5) {
+            result1 = geo1;
+            result2 = Check3Geo(geo1,geo2);
+         }else {
+            result2 = geo2;
+            result1 = Check3Geo(geo1,geo2);
+         }
+         _isTrue = false;
+      }
+      
+      // Each result copies its top shape's color, so color gives no hint.
+      Color c1 = RandomColorGeo();
+      Color c2 = RandomColorGeo();
+      
+      Geo1.color = c1;
+      Geo2.color = c2;
+      Result1.color = c1;
+      Result2.color = c2;
+      
+      Geo1.spriteName = Geomertry[geo1];
+      Geo2.spriteName = Geomertry[geo2];
+      Result1.spriteName = Geomertry[result1];
+      Result2.spriteName = Geomertry[result2];
+      
+      cam.backgroundColor = RandomColorBG();
+      // Every new pair refills the countdown.
+      _currentTime = Game.Instance.MaxTime;
+   }
+   
+   private int Check2Geo(int a,int b) {
+      if(a==b){
+         b = Random.Range(0,9);
+         return Check2Geo(a,b);
+      }
+      return b;
+   }
+   
+   /// <summary>
+   /// Redraws until c differs from both a and b.
+   /// </summary>
+   private int Check3Geo(int a,int b) {
+      int c = Random.Range(0,9);
+      if(c == a || c == b){
+         return Check3Geo(a,b);
+      }
+      return c;
+   }
+
+   public override void LoadBestScore() {
+      string score = DocUtil.ReadFile(GameDefine.DATA_FILE_GEO);
+      string[] scores = score.Split(';');
+      // With a missing or malformed file, the best is 0 and the classic best is MAX_VALUE_SCORE.
+      if(scores.Length != 2) {
+         Game.Instance.BestScore = 0;
+         Game.Instance.BestScoreClassic = GameDefine.MAX_VALUE_SCORE;
+      }
+      else {
+         int d=0;
+         int.TryParse(scores[0].Trim(),out d);
+         Game.Instance.BestScore = d;
+         float num3=GameDefine.MAX_VALUE_SCORE;
+         float.TryParse(scores[1].Trim(),out num3);
+         Game.Instance.BestScoreClassic = num3;
+      }
+   }
+
+   /// <summary>
+   /// MaxTime must be set before RandomMath copies it into _currentTime. isStart is set last.
+   /// </summary>
+   void Start () {
+      Game.Instance.Score = 0;
+      Game.Instance.TimerClassic = 0;
+      toggleSound.value = Game.Instance.SoundEnable;
+      LoadBestScore();
+      _state = GameState.Stanby;
+      Game.Instance.MaxTime = GameDefine.MAX_TIME_GEO;
+      if(Game.Instance.Mode == GameMode.Timer) {
+         NGUITools.Destroy(ScoreClassic.gameObject);
+         NGUITools.Destroy(TimerLabel.gameObject);
+      }
+
+      RandomMath();
+      isStart = true;
+   }
+}
