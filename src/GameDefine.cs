@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class GameDefine {
+
+   public const string LEADER_BOARD_GEOMETRY_TIMER = "leaderboard_geometry_timer";
+   public const string LEADER_BOARD_NUMBER_TIMER = "leaderboard_number_timer";
+   public const string LEADER_BOARD_GEOMETRY_CLASSIC = "leaderboard_geometry_classic";
+   public const string LEADER_BOARD_NUMBER_CLASSIC = "leaderboard_number_classic";
+
+   /// <summary>
+   /// Seconds of the fade between scenes.
+   /// </summary>
+   public const float SCENE_FACE_OUT = 0.5f;
+   public const float SCENE_FACE_IN = 0.5f;
+   public static readonly Color COLOR_FACE = new Color(0,0,0);
+
+   public const string GOOGLE_PLAY_URL = "https://play.google.com/store/apps/details?id=com.example.game";
+
+   /// <summary>
+   /// The right answers that end a Classic round.
+   /// </summary>
+   public const int CLASSIC_TIME = 20;
+
+   public const string DATA_FILE_GEO = "geo.dat";
+   public const string DATA_FILE_NUMBER = "number.dat";
+
+   /// <summary>
+   /// The classic best before there is one.
+   /// </summary>
+   public const float MAX_VALUE_SCORE = 9999;
+
+   /// <summary>
+   /// Seconds for one pair.
+   /// </summary>
+   public const float MAX_TIME_GEO = 3;
+}
