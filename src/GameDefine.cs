@@ -33,4 +33,5 @@ public class GameDefine {
    /// Seconds for one pair.
    /// </summary>
    public const float MAX_TIME_GEO = 3;
+   public const float MAX_TIME_NUMBER = 3;
 }

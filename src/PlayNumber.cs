@@ -1,0 +1,96 @@
+using UnityEngine;
+
+public class PlayNumber : Play {
+
+   public UILabel Number1;
+   public UILabel Number2;
+   public UILabel Result1;
+   public UILabel Result2;
+
+   public override void RandomMath() {
+      int number1 = Random.Range(0,10);
+      // Forces the two top numbers to differ.
+      int number2 = Check3Number(number1,number1);
+
+      int result1 = number1;
+      int result2 = number2;
+
+      // Roughly half the pairs are true; a false one changes either result.
+      _isTrue = Random.Range(0,2) == 1;
+      if(!_isTrue) {
+         if(Random.Range(0,2) == 0) {
+            result1 = Check3Number(number1,number2);
+         }else {
+            result2 = Check3Number(number1,number2);
+         }
+      }
+
+      // Each result copies its top number's color, so color gives no hint.
+      Color c1 = RandomColorNumber();
+      Color c2 = RandomColorNumber();
+
+      Number1.color = c1;
+      Number2.color = c2;
+      Result1.color = c1;
+      Result2.color = c2;
+
+      Number1.text = number1.ToString();
+      Number2.text = number2.ToString();
+      Result1.text = result1.ToString();
+      Result2.text = result2.ToString();
+
+      cam.backgroundColor = RandomColorBG();
+      // Every new pair refills the countdown.
+      _currentTime = Game.Instance.MaxTime;
+   }
+
+   /// <summary>
+   /// Redraws until c, from 0 to 9, differs from both a and b.
+   /// </summary>
+   private int Check3Number(int a,int b) {
+      int c = Random.Range(0,10);
+      if(c == a || c == b){
+         return Check3Number(a,b);
+      }
+      return c;
+   }
+
+   public override void LoadBestScore() {
+      string score = DocUtil.ReadFile(GameDefine.DATA_FILE_NUMBER);
+      string[] scores = score.Split(';');
+      // With a missing or malformed file, the best is 0 and the classic best is MAX_VALUE_SCORE.
+      if(scores.Length != 2) {
+         Game.Instance.BestScore = 0;
+         Game.Instance.BestScoreClassic = GameDefine.MAX_VALUE_SCORE;
+      }
+      else {
+         int d=0;
+         int.TryParse(scores[0].Trim(),out d);
+         Game.Instance.BestScore = d;
+         float num3;
+         if(!float.TryParse(scores[1].Trim(),out num3)) {
+            num3=GameDefine.MAX_VALUE_SCORE;
+         }
+         Game.Instance.BestScoreClassic = num3;
+      }
+   }
+
+   /// <summary>
+   /// MaxTime must be set before RandomMath copies it into _currentTime. isStart is set last.
+   /// </summary>
+   void Start () {
+      Game.Instance.Score = 0;
+      Game.Instance.TimerClassic = 0;
+      toggleSound.value = Game.Instance.SoundEnable;
+      LoadBestScore();
+      _state = GameState.Stanby;
+      Game.Instance.MaxTime = GameDefine.MAX_TIME_NUMBER;
+      if(Game.Instance.Mode == GameMode.Timer) {
+         NGUITools.Destroy(ScoreClassic.gameObject);
+         NGUITools.Destroy(TimerLabel.gameObject);
+      }
+
+      RandomMath();
+      isStart = true;
+   }
+}
