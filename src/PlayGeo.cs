@@ -89,7 +89,9 @@ public class PlayGeo : Play {
          int.TryParse(scores[0].Trim(),out d);
          Game.Instance.BestScore = d;
          float num3=GameDefine.MAX_VALUE_SCORE;
-         float.TryParse(scores[1].Trim(),out num3);
+         if(!float.TryParse(scores[1].Trim(),out num3)) {
+            num3=GameDefine.MAX_VALUE_SCORE;
+         }
          Game.Instance.BestScoreClassic = num3;
       }
    }

@@ -67,7 +67,7 @@ public class PlayNumber : Play {
          int d=0;
          int.TryParse(scores[0].Trim(),out d);
          Game.Instance.BestScore = d;
-         float num3;
+         float num3=GameDefine.MAX_VALUE_SCORE;
          if(!float.TryParse(scores[1].Trim(),out num3)) {
             num3=GameDefine.MAX_VALUE_SCORE;
          }
