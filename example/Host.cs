@@ -8,8 +8,8 @@ public static class Host {
    private static GameObject _root;
 
    /// <summary>
-   /// The scene's root holds the script named after the level; each public field gets an object
-   /// named after it: components under the root, sounds and prefabs outside the scene.
+   /// The root holds the level's script; each public field gets an object of its name: components
+   /// under the root, sounds and prefabs outside the scene.
    /// </summary>
    public static MonoBehaviour Load(string level) {
       Application.loadedLevelName = level;

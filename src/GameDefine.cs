@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class GameDefine {
 
-   public const string LEADER_BOARD_GEOMETRY_TIMER = "leaderboard_geometry_timer";
-   public const string LEADER_BOARD_NUMBER_TIMER = "leaderboard_number_timer";
-   public const string LEADER_BOARD_GEOMETRY_CLASSIC = "leaderboard_geometry_classic";
-   public const string LEADER_BOARD_NUMBER_CLASSIC = "leaderboard_number_classic";
+   public const string LEADER_BOARD_GEOMETRY_TIMER = "geometry_timer";
+   public const string LEADER_BOARD_NUMBER_TIMER = "number_timer";
+   public const string LEADER_BOARD_GEOMETRY_CLASSIC = "geometry_classic";
+   public const string LEADER_BOARD_NUMBER_CLASSIC = "number_classic";
 
    /// <summary>
    /// Seconds of the fade between scenes.
