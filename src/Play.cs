@@ -65,6 +65,48 @@ public class Play : MonoBehaviour {
 
    }
 
+   /// <summary>
+   /// Loads the best scores of this level's file.
+   /// </summary>
+   protected void LoadBestScore(string fileName) {
+      string score = DocUtil.ReadFile(fileName);
+      string[] scores = score.Split(';');
+      // With a missing or malformed file, the best is 0 and the classic best is MAX_VALUE_SCORE.
+      if(scores.Length != 2) {
+         Game.Instance.BestScore = 0;
+         Game.Instance.BestScoreClassic = GameDefine.MAX_VALUE_SCORE;
+      }
+      else {
+         int d=0;
+         int.TryParse(scores[0].Trim(),out d);
+         Game.Instance.BestScore = d;
+         float num3=GameDefine.MAX_VALUE_SCORE;
+         if(!float.TryParse(scores[1].Trim(),out num3)) {
+            num3=GameDefine.MAX_VALUE_SCORE;
+         }
+         Game.Instance.BestScoreClassic = num3;
+      }
+   }
+
+   /// <summary>
+   /// MaxTime must be set before RandomMath copies it into _currentTime. isStart is set last.
+   /// </summary>
+   protected void StartRound(float maxTime) {
+      Game.Instance.Score = 0;
+      Game.Instance.TimerClassic = 0;
+      toggleSound.value = Game.Instance.SoundEnable;
+      LoadBestScore();
+      _state = GameState.Stanby;
+      Game.Instance.MaxTime = maxTime;
+      if(Game.Instance.Mode == GameMode.Timer) {
+         NGUITools.Destroy(ScoreClassic.gameObject);
+         NGUITools.Destroy(TimerLabel.gameObject);
+      }
+
+      RandomMath();
+      isStart = true;
+   }
+
    public void UpdateTimerClassic() {
       if(Game.Instance.Mode == GameMode.Classic && _state == GameState.GamePlay) {
          // The clock runs only in GamePlay, so it does not start until the first answer press.

@@ -77,41 +77,10 @@ public class PlayGeo : Play {
    }
 
    public override void LoadBestScore() {
-      string score = DocUtil.ReadFile(GameDefine.DATA_FILE_GEO);
-      string[] scores = score.Split(';');
-      // With a missing or malformed file, the best is 0 and the classic best is MAX_VALUE_SCORE.
-      if(scores.Length != 2) {
-         Game.Instance.BestScore = 0;
-         Game.Instance.BestScoreClassic = GameDefine.MAX_VALUE_SCORE;
-      }
-      else {
-         int d=0;
-         int.TryParse(scores[0].Trim(),out d);
-         Game.Instance.BestScore = d;
-         float num3=GameDefine.MAX_VALUE_SCORE;
-         if(!float.TryParse(scores[1].Trim(),out num3)) {
-            num3=GameDefine.MAX_VALUE_SCORE;
-         }
-         Game.Instance.BestScoreClassic = num3;
-      }
+      LoadBestScore(GameDefine.DATA_FILE_GEO);
    }
 
-   /// <summary>
-   /// MaxTime must be set before RandomMath copies it into _currentTime. isStart is set last.
-   /// </summary>
    void Start () {
-      Game.Instance.Score = 0;
-      Game.Instance.TimerClassic = 0;
-      toggleSound.value = Game.Instance.SoundEnable;
-      LoadBestScore();
-      _state = GameState.Stanby;
-      Game.Instance.MaxTime = GameDefine.MAX_TIME_GEO;
-      if(Game.Instance.Mode == GameMode.Timer) {
-         NGUITools.Destroy(ScoreClassic.gameObject);
-         NGUITools.Destroy(TimerLabel.gameObject);
-      }
-
-      RandomMath();
-      isStart = true;
+      StartRound(GameDefine.MAX_TIME_GEO);
    }
 }
