@@ -208,13 +208,15 @@ public class Play : MonoBehaviour {
    }
 
    /// <summary>
-   /// Back to Stanby, so no time runs until the next press.
+   /// Back to Stanby, so no time runs until the next press. Timer mode destroyed TimerLabel in Start.
    /// </summary>
    public void Replay() {
       Game.Instance.Score = 0;
       Score.text = "0";
       Game.Instance.TimerClassic = 0;
-      TimerLabel.text = "0.0";
+      if(Game.Instance.Mode == GameMode.Classic) {
+         TimerLabel.text = "0.0";
+      }
       _state = GameState.Stanby;
       RandomMath();
    }

@@ -59,7 +59,7 @@ public class PlayGeo : Play {
    
    private int Check2Geo(int a,int b) {
       if(a==b){
-         b = Random.Range(0,9);
+         b = Random.Range(0,10);
          return Check2Geo(a,b);
       }
       return b;
@@ -69,7 +69,7 @@ public class PlayGeo : Play {
    /// Redraws until c differs from both a and b.
    /// </summary>
    private int Check3Geo(int a,int b) {
-      int c = Random.Range(0,9);
+      int c = Random.Range(0,10);
       if(c == a || c == b){
          return Check3Geo(a,b);
       }

@@ -2,8 +2,21 @@
 using UnityEngine;
 
 public class UILabel : MonoBehaviour {
-   public string text;
+   private string _text;
    public Color color;
+
+   /// <summary>
+   /// A destroyed label throws, as in Unity.
+   /// </summary>
+   public string text {
+      get { return _text; }
+      set {
+         if(gameObject.Parent == null) {
+            throw new UnityException("The object of " + gameObject.name + " was destroyed");
+         }
+         _text = value;
+      }
+   }
 }
 
 public class UISprite : MonoBehaviour {
@@ -52,5 +65,6 @@ public class NGUITools {
 
    public static void Destroy(GameObject gameObject) {
       gameObject.Parent.Children.Remove(gameObject);
+      gameObject.Parent = null;
    }
 }

@@ -181,6 +181,13 @@ public class GameTests {
       Assert.Equal("0", play.Score.text);
       Host.Step("1");
       Assert.Equal(0, Game.Instance.TimerClassic);
+
+      Game.Instance.Mode = GameMode.Timer;
+      play = (Play)Host.Load("PlayGeo");
+      Host.Step(Answer(play, false));
+      Host.Step("ClickReplay");
+      Host.Step(Answer(play, true));
+      Assert.Equal("1", play.Score.text);
    }
 
    [Fact]
