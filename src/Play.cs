@@ -115,6 +115,17 @@ public class Play : MonoBehaviour {
       }
    }
 
+   /// <summary>
+   /// Redraws until c, from 0 to 9, differs from both a and b. Both rounds draw their items with it.
+   /// </summary>
+   protected int Check3Geo(int a,int b) {
+      int c = Random.Range(0,10);
+      if(c == a || c == b){
+         return Check3Geo(a,b);
+      }
+      return c;
+   }
+
    public virtual void RandomMath() {
       throw new UnityException("Please override this method");
    }

@@ -65,17 +65,6 @@ public class PlayGeo : Play {
       return b;
    }
    
-   /// <summary>
-   /// Redraws until c differs from both a and b.
-   /// </summary>
-   private int Check3Geo(int a,int b) {
-      int c = Random.Range(0,10);
-      if(c == a || c == b){
-         return Check3Geo(a,b);
-      }
-      return c;
-   }
-
    public override void LoadBestScore() {
       LoadBestScore(GameDefine.DATA_FILE_GEO);
    }

@@ -10,7 +10,7 @@ public class PlayNumber : Play {
    public override void RandomMath() {
       int number1 = Random.Range(0,10);
       // Forces the two top numbers to differ.
-      int number2 = Check3Number(number1,number1);
+      int number2 = Check3Geo(number1,number1);
 
       int result1 = number1;
       int result2 = number2;
@@ -19,9 +19,9 @@ public class PlayNumber : Play {
       _isTrue = Random.Range(0,2) == 1;
       if(!_isTrue) {
          if(Random.Range(0,2) == 0) {
-            result1 = Check3Number(number1,number2);
+            result1 = Check3Geo(number1,number2);
          }else {
-            result2 = Check3Number(number1,number2);
+            result2 = Check3Geo(number1,number2);
          }
       }
 
@@ -42,17 +42,6 @@ public class PlayNumber : Play {
       cam.backgroundColor = RandomColorBG();
       // Every new pair refills the countdown.
       _currentTime = Game.Instance.MaxTime;
-   }
-
-   /// <summary>
-   /// Redraws until c, from 0 to 9, differs from both a and b.
-   /// </summary>
-   private int Check3Number(int a,int b) {
-      int c = Random.Range(0,10);
-      if(c == a || c == b){
-         return Check3Number(a,b);
-      }
-      return c;
    }
 
    public override void LoadBestScore() {
