@@ -77,14 +77,14 @@ public class Play : MonoBehaviour {
          Game.Instance.BestScoreClassic = GameDefine.MAX_VALUE_SCORE;
       }
       else {
-         int d=0;
-         int.TryParse(scores[0].Trim(),out d);
-         Game.Instance.BestScore = d;
-         float num3=GameDefine.MAX_VALUE_SCORE;
-         if(!float.TryParse(scores[1].Trim(),out num3)) {
-            num3=GameDefine.MAX_VALUE_SCORE;
+         int best=0;
+         int.TryParse(scores[0].Trim(),out best);
+         Game.Instance.BestScore = best;
+         float bestClassic=GameDefine.MAX_VALUE_SCORE;
+         if(!float.TryParse(scores[1].Trim(),out bestClassic)) {
+            bestClassic=GameDefine.MAX_VALUE_SCORE;
          }
-         Game.Instance.BestScoreClassic = num3;
+         Game.Instance.BestScoreClassic = bestClassic;
       }
    }
 
