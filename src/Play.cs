@@ -145,7 +145,7 @@ public class Play : MonoBehaviour {
          if(Game.Instance.Score == GameDefine.CLASSIC_TIME) {
             SoundWin.audio.Play();
             WriteScore();
-            GameObject go = (GameObject)NGUITools.AddChild(this.gameObject,GameOverObject);
+            GameObject go = NGUITools.AddChild(this.gameObject,GameOverObject);
             go.GetComponent<GameOver>().SetCallback(Replay);
             _state = GameState.GameOver;
          }
@@ -156,7 +156,7 @@ public class Play : MonoBehaviour {
    public void ChoseWrong() {
       SoundFalse.audio.Play();
       WriteScore();
-      GameObject go = (GameObject)NGUITools.AddChild(this.gameObject,GameOverObject);
+      GameObject go = NGUITools.AddChild(this.gameObject,GameOverObject);
       go.GetComponent<GameOver>().SetCallback(Replay);
       _state = GameState.GameOver;
    }
