@@ -5,7 +5,7 @@ public class PlayGeo : Play {
    /// <summary>
    /// Shape indices 0..9 pick sprite names from this array, so the order matters.
    /// </summary>
-   private string[] Geomertry={"BinhHanh", "LucGiac", "NguGiac", "TamGiacDeu", "TamGiacVuong", "TamGiacVuong1", "Thang", "Thoi", "Tron","Vuong"};
+   private string[] Geometry={"BinhHanh", "LucGiac", "NguGiac", "TamGiacDeu", "TamGiacVuong", "TamGiacVuong1", "Thang", "Thoi", "Tron","Vuong"};
    
    public UISprite Geo1;
    public UISprite Geo2;
@@ -47,10 +47,10 @@ public class PlayGeo : Play {
       Result1.color = c1;
       Result2.color = c2;
       
-      Geo1.spriteName = Geomertry[geo1];
-      Geo2.spriteName = Geomertry[geo2];
-      Result1.spriteName = Geomertry[result1];
-      Result2.spriteName = Geomertry[result2];
+      Geo1.spriteName = Geometry[geo1];
+      Geo2.spriteName = Geometry[geo2];
+      Result1.spriteName = Geometry[result1];
+      Result2.spriteName = Geometry[result2];
       
       cam.backgroundColor = RandomColorBG();
       // Every new pair refills the countdown.
