@@ -10,9 +10,9 @@ public class GameDefine {
    /// <summary>
    /// Seconds of the fade between scenes.
    /// </summary>
-   public const float SCENE_FACE_OUT = 0.5f;
-   public const float SCENE_FACE_IN = 0.5f;
-   public static readonly Color COLOR_FACE = new Color(0,0,0);
+   public const float SCENE_FADE_OUT = 0.5f;
+   public const float SCENE_FADE_IN = 0.5f;
+   public static readonly Color COLOR_FADE = new Color(0,0,0);
 
    public const string GOOGLE_PLAY_URL = "https://play.google.com/store/apps/details?id=com.example.game";
 

@@ -13,28 +13,28 @@ public class Main : MonoBehaviour {
       SoundSwitchScene.audio.Play();
       Game.Instance.Mode = GameMode.Timer;
       Game.Instance.CurrentLeaderBoardId = GameDefine.LEADER_BOARD_GEOMETRY_TIMER;
-      AutoFade.LoadLevel("PlayGeo",GameDefine.SCENE_FACE_OUT, GameDefine.SCENE_FACE_IN, GameDefine.COLOR_FACE);
+      AutoFade.LoadLevel("PlayGeo",GameDefine.SCENE_FADE_OUT, GameDefine.SCENE_FADE_IN, GameDefine.COLOR_FADE);
    }
 
    public void ClickPlayNumber() {
       SoundSwitchScene.audio.Play();
       Game.Instance.Mode = GameMode.Timer;
       Game.Instance.CurrentLeaderBoardId = GameDefine.LEADER_BOARD_NUMBER_TIMER;
-      AutoFade.LoadLevel("PlayNumber",GameDefine.SCENE_FACE_OUT, GameDefine.SCENE_FACE_IN, GameDefine.COLOR_FACE);
+      AutoFade.LoadLevel("PlayNumber",GameDefine.SCENE_FADE_OUT, GameDefine.SCENE_FADE_IN, GameDefine.COLOR_FADE);
    }
 
    public void ClickPlayGeoClasic() {
       SoundSwitchScene.audio.Play();
       Game.Instance.Mode = GameMode.Classic;
       Game.Instance.CurrentLeaderBoardId = GameDefine.LEADER_BOARD_GEOMETRY_CLASSIC;
-      AutoFade.LoadLevel("PlayGeo",GameDefine.SCENE_FACE_OUT, GameDefine.SCENE_FACE_IN, GameDefine.COLOR_FACE);
+      AutoFade.LoadLevel("PlayGeo",GameDefine.SCENE_FADE_OUT, GameDefine.SCENE_FADE_IN, GameDefine.COLOR_FADE);
    }
    
    public void ClickPlayNumberClasic() {
       SoundSwitchScene.audio.Play();
       Game.Instance.Mode = GameMode.Classic;
       Game.Instance.CurrentLeaderBoardId = GameDefine.LEADER_BOARD_NUMBER_CLASSIC;
-      AutoFade.LoadLevel("PlayNumber",GameDefine.SCENE_FACE_OUT, GameDefine.SCENE_FACE_IN, GameDefine.COLOR_FACE);
+      AutoFade.LoadLevel("PlayNumber",GameDefine.SCENE_FADE_OUT, GameDefine.SCENE_FADE_IN, GameDefine.COLOR_FADE);
    }
 
    public void ClickLike() {

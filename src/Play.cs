@@ -42,7 +42,7 @@ public class Play : MonoBehaviour {
    public void CheckKeyInput() {
       if(Input.GetKeyUp(KeyCode.Escape)){
          GoogleMobileAdsController.instance.HideBanner();
-         AutoFade.LoadLevel("Main",GameDefine.SCENE_FACE_OUT, GameDefine.SCENE_FACE_IN, GameDefine.COLOR_FACE);
+         AutoFade.LoadLevel("Main",GameDefine.SCENE_FADE_OUT, GameDefine.SCENE_FADE_IN, GameDefine.COLOR_FADE);
       }
    }
 
